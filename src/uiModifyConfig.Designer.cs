@@ -43,6 +43,7 @@ namespace RestoreDB
             this.uxServerName.Size = new System.Drawing.Size(309, 24);
             this.uxServerName.TabIndex = 0;
             this.uxServerName.KeyDown += new System.Windows.Forms.KeyEventHandler(this.uxServerName_KeyDown);
+            this.uxServerName.Validated += new System.EventHandler(this.uxServerName_Validated);
             // 
             // uxUserID
             // 

@@ -1,0 +1,54 @@
+using System;
+using System.Data.SqlClient;
+using System.IO;
+using System.Windows.Forms;
+using Xunit;
+
+namespace RestoreDB.Tests
+{
+    public class ConnectionSettingsTests
+    {
+        // The path the program names; under Mono on Linux, a file of that name in the working
+        // directory.
+        private const string ServerInfo = @"C:\Sk1\serverinfo.ini";
+
+        public ConnectionSettingsTests()
+        {
+            Environment.CurrentDirectory = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "RestoreDB.Tests." + Guid.NewGuid())).FullName;
+        }
+
+        [Fact]
+        public void VerifySavesTheSettingsThatGetConnectionStringReturns()
+        {
+            File.WriteAllLines(ServerInfo, new[] { "  SERVER1 ", " sa ", "" });
+            uiModifyConfig dialog = new uiModifyConfig();
+            Ui.Call(dialog, "uiModifyConfig_Load", dialog, EventArgs.Empty);
+            Assert.Equal("SERVER1", Ui.Field<TextBox>(dialog, "uxServerName").Text);
+            Assert.Equal("sa", Ui.Field<TextBox>(dialog, "uxUserID").Text);
+            // An empty password line gives the program's default password.
+            Assert.NotEqual("", Ui.Field<TextBox>(dialog, "uxPassword").Text);
+
+            Ui.Field<TextBox>(dialog, "uxPassword").Text = "pw";
+            Ui.Call(dialog, "uxModifyButton_Click", dialog, EventArgs.Empty);
+
+            Assert.False(dialog.Cancelled);
+            SqlConnectionStringBuilder saved = new SqlConnectionStringBuilder(Form1.GetConnectionString());
+            Assert.Equal(new[] { "SERVER1", "Sk1", "sa", "pw" }, new[] { saved.DataSource, saved.InitialCatalog, saved.UserID, saved.Password });
+            Assert.Equal(new[] { "SERVER1", "sa", "pw" }, File.ReadAllLines(ServerInfo));
+        }
+
+        [Fact]
+        public void CancelInTheSettingsDialogEndsTheProgram()
+        {
+            string opened = null;
+            Ui.Run(() => Application.Run(new Form1()), form =>
+            {
+                if (form is uiModifyConfig)
+                    Ui.Field<Button>(form, "uxQuitButton").PerformClick();
+                else if (!(form is Form1))
+                    opened = form.GetType().Name + ": " + Ui.Close(form);
+            });
+            Assert.Null(opened);
+        }
+    }
+}
