@@ -59,9 +59,10 @@ namespace RestoreDB
                 r["BackupSizeString"] =  ((Convert.ToDecimal(r["BackupSize"])/1000000).ToString("F3") + " MB");
             }
             uxBackupSets.DataSource = dv;
-            // When the header query fails, the table has no backup columns. This exit must come
-            // before the column lookups below, which would fail on the missing names.
-            if (uxBackupSets.Rows.Count == 0)
+            // When the header query fails, the view has no rows and no backup columns. This exit
+            // must come before the column lookups below, which would fail on the missing names.
+            // The view is counted, as the grid's rows include its new-row placeholder.
+            if (dv.Count == 0)
             {
                 Application.Exit();
                 return;
@@ -99,7 +100,7 @@ namespace RestoreDB
             uxBackupSets.Columns["BackupFinishDate"].HeaderText = "Backed Up On";
             uxBackupSets.Columns["SortOrder"].Visible = false;
             uxBackupSets.Columns["CodePage"].Visible = false;
-            uxBackupSets.Columns["UnicodeLocaleid"].Visible = false;
+            uxBackupSets.Columns["UnicodeLocaleId"].Visible = false;
             uxBackupSets.Columns["UnicodeComparisonStyle"].Visible = false;
             uxBackupSets.Columns["CompatibilityLevel"].Visible = false;
             uxBackupSets.Columns["SoftwareVendorId"].Visible = false;
