@@ -1,6 +1,7 @@
 using System;
 using System.Data.SqlClient;
 using System.IO;
+using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -20,21 +21,23 @@ namespace RestoreDB.Tests
         [Fact]
         public void VerifySavesTheSettingsThatGetConnectionStringReturns()
         {
-            File.WriteAllLines(ServerInfo, new[] { "  SERVER1 ", " sa ", "" });
+            File.WriteAllLines(ServerInfo, new[] { "  server1/sql ", " sa ", "" });
             uiModifyConfig dialog = new uiModifyConfig();
             Ui.Call(dialog, "uiModifyConfig_Load", dialog, EventArgs.Empty);
-            Assert.Equal("SERVER1", Ui.Field<TextBox>(dialog, "uxServerName").Text);
+            Assert.Equal("server1/sql", Ui.Field<TextBox>(dialog, "uxServerName").Text);
             Assert.Equal("sa", Ui.Field<TextBox>(dialog, "uxUserID").Text);
             // An empty password line gives the program's default password.
             Assert.NotEqual("", Ui.Field<TextBox>(dialog, "uxPassword").Text);
 
+            // Leaving the server name box normalises it.
+            typeof(Control).GetMethod("OnValidated", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Ui.Field<TextBox>(dialog, "uxServerName"), new object[] { EventArgs.Empty });
             Ui.Field<TextBox>(dialog, "uxPassword").Text = "pw";
             Ui.Call(dialog, "uxModifyButton_Click", dialog, EventArgs.Empty);
 
             Assert.False(dialog.Cancelled);
             SqlConnectionStringBuilder saved = new SqlConnectionStringBuilder(Form1.GetConnectionString());
-            Assert.Equal(new[] { "SERVER1", "Sk1", "sa", "pw" }, new[] { saved.DataSource, saved.InitialCatalog, saved.UserID, saved.Password });
-            Assert.Equal(new[] { "SERVER1", "sa", "pw" }, File.ReadAllLines(ServerInfo));
+            Assert.Equal(new[] { @"SERVER1\SQL", "Sk1", "sa", "pw" }, new[] { saved.DataSource, saved.InitialCatalog, saved.UserID, saved.Password });
+            Assert.Equal(new[] { @"SERVER1\SQL", "sa", "pw" }, File.ReadAllLines(ServerInfo));
         }
 
         [Fact]

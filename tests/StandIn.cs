@@ -22,13 +22,18 @@ namespace RestoreDB.Tests
             return server;
         }
 
+        public static string DataSource
+        {
+            get { return "localhost," + Server.Port; }
+        }
+
         /// <summary>
         /// Saves the connection string the program's queries use, as its settings dialog does.
         /// </summary>
         public static void Login(string password)
         {
             SqlConnectionStringBuilder builder = new SqlConnectionStringBuilder();
-            builder.DataSource = "localhost," + Server.Port;
+            builder.DataSource = DataSource;
             builder.InitialCatalog = "Sk1";
             builder.UserID = "sa";
             builder.Password = password;

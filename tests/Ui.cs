@@ -43,9 +43,40 @@ namespace RestoreDB.Tests
             });
             thread.SetApartmentState(ApartmentState.STA);
             thread.Start();
-            Assert.True(thread.Join(60000), "the forms did not finish");
+            Assert.True(thread.Join(30000), "the forms did not finish");
             if (failure != null)
                 ExceptionDispatchInfo.Capture(failure).Throw();
+        }
+
+        /// <summary>
+        /// Answers the program's start-up dialogs as a user would: the stand-in's server and login
+        /// in the settings dialog, then the file in the file dialog. Any other new window but the
+        /// program's own is closed, and its message kept in shown.
+        /// </summary>
+        public static Action<Form> User(string file, List<string> shown)
+        {
+            return form =>
+            {
+                if (form is uiModifyConfig)
+                {
+                    Field<TextBox>(form, "uxServerName").Text = StandIn.DataSource;
+                    Field<TextBox>(form, "uxUserID").Text = "sa";
+                    Field<TextBox>(form, "uxPassword").Text = "pw";
+                    Field<Button>(form, "uxModifyButton").PerformClick();
+                }
+                else if (form.Text == "Open")
+                {
+                    All(form).OfType<ComboBox>().First(box => box.DropDownStyle == ComboBoxStyle.DropDown).Text = file;
+                    All(form).OfType<Button>().First(button => button.Text == "Open").PerformClick();
+                }
+                else if (!(form is Form1) && !(form is uiProcessing))
+                    shown.Add(Close(form));
+            };
+        }
+
+        private static IEnumerable<Control> All(Control parent)
+        {
+            return parent.Controls.Cast<Control>().SelectMany(control => new[] { control }.Concat(All(control)));
         }
 
         /// <summary>
