@@ -5,7 +5,7 @@ set -u
 cd "$(dirname "$0")"
 dotnet build src -v q -nologo >/dev/null && dotnet build stubs/SqlServer -v q -nologo >/dev/null || exit 1
 data=$PWD/stubs/SqlServer/bin/data
-mkdir -p "$data" && touch "$data/Sk1.mdf"
+rm -rf "$data" && mkdir -p "$data" && touch "$data/Sk1.mdf"
 mono stubs/SqlServer/bin/Debug/net48/SqlServer.exe "$data" sa Password1 &
 server=$!
 trap 'kill $server' EXIT
