@@ -15,7 +15,7 @@ namespace RestoreDB.Tests
 
         public ConnectionSettingsTests()
         {
-            Environment.CurrentDirectory = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "RestoreDB.Tests." + Guid.NewGuid())).FullName;
+            Environment.CurrentDirectory = StandIn.DataFolder;
         }
 
         [Fact]

@@ -31,7 +31,7 @@ namespace RestoreDB.Tests
         [Fact]
         public void AFailedRestoreShowsTheServerMessageThenTheFailureBoxAndReturnsFalse()
         {
-            StandIn.Login("pw");
+            StandIn.Login();
             string file = StandIn.Backup("Other", "2026-11-30 22:01:10", "set of another database");
             List<string> shown = new List<string>();
             bool restored = true;

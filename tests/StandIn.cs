@@ -30,13 +30,13 @@ namespace RestoreDB.Tests
         /// <summary>
         /// Saves the connection string the program's queries use, as its settings dialog does.
         /// </summary>
-        public static void Login(string password)
+        public static void Login()
         {
             SqlConnectionStringBuilder builder = new SqlConnectionStringBuilder();
             builder.DataSource = DataSource;
             builder.InitialCatalog = "Sk1";
             builder.UserID = "sa";
-            builder.Password = password;
+            builder.Password = "pw";
             ConfigSettings.WriteSetting("connectionString", builder.ConnectionString);
         }
 
