@@ -196,7 +196,7 @@ namespace RestoreDB
                 cmd.CommandText = "SELECT PHYSICAL_NAME FROM sys.database_files WHERE Type =0";
                 string dataFile = (string)cmd.ExecuteScalar();
                 dataFile = dataFile.Replace(@"\master.mdf", @"\Sk1.mdf");
-                string logFile = dataFile.Replace("mdf", "ldf");
+                string logFile = System.IO.Path.ChangeExtension(dataFile, "ldf");
                 // RESTORE needs the target database free of users, so the connection switches to
                 // master first in case it is using Sk1.
                 cmd.CommandText = "Use Master";

@@ -58,6 +58,7 @@ namespace RestoreDB
             this.uxPassword.Font = new System.Drawing.Font("Microsoft Sans Serif", 11F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.uxPassword.Location = new System.Drawing.Point(93, 84);
             this.uxPassword.Name = "uxPassword";
+            this.uxPassword.PasswordChar = '*';
             this.uxPassword.Size = new System.Drawing.Size(52, 24);
             this.uxPassword.TabIndex = 2;
             this.uxPassword.KeyDown += new System.Windows.Forms.KeyEventHandler(this.uxServerName_KeyDown);

@@ -28,6 +28,8 @@ namespace RestoreDB.Tests
             Assert.Equal("sa", Ui.Field<TextBox>(dialog, "uxUserID").Text);
             // An empty password line gives the program's default password.
             Assert.NotEqual("", Ui.Field<TextBox>(dialog, "uxPassword").Text);
+            // The password box masks what it holds.
+            Assert.NotEqual('\0', Ui.Field<TextBox>(dialog, "uxPassword").PasswordChar);
 
             // Leaving the server name box normalises it.
             typeof(Control).GetMethod("OnValidated", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Ui.Field<TextBox>(dialog, "uxServerName"), new object[] { EventArgs.Empty });
