@@ -410,6 +410,9 @@ namespace SqlServerStandIn
                         throw new Failure(3234, 16, "Logical file '" + logical + "' is not part of database '" + database + "'. Use RESTORE FILELISTONLY to list the logical file names.");
                 string dataFile = moves.ContainsKey(dataName ?? "") ? moves[dataName] : Path.Combine(_dataFolder, database + ".mdf");
                 string logFile = moves.ContainsKey(logName ?? "") ? moves[logName] : Path.Combine(_dataFolder, database + "_log.ldf");
+                foreach (string target in new[] { dataFile, logFile })
+                    if (!Directory.Exists(Path.GetDirectoryName(target)))
+                        throw new Failure(5133, 16, "Directory lookup for the file \"" + target + "\" failed with the operating system error 3(The system cannot find the path specified.).");
                 File.WriteAllBytes(dataFile, Latin1.GetBytes(set["Data"]));
                 File.WriteAllBytes(logFile, new byte[0]);
                 lock (_restored)
