@@ -53,7 +53,7 @@ namespace RestoreDB
                                 thisUserID = line;
                                 break;
                             case 2:
-                                thisPassword = line; ;
+                                thisPassword = line;
                                 break;
                             default:
                                 break;
