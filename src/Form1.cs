@@ -145,9 +145,7 @@ namespace RestoreDB
 
         public static string GetConnectionString()
         {
-            string connectionString = string.Empty;
-            connectionString = ConfigurationManager.AppSettings["connectionString"];
-            return connectionString;
+            return ConfigurationManager.AppSettings["connectionString"];
         }
 
         /// <summary>
@@ -215,7 +213,7 @@ namespace RestoreDB
                 // FILE is the set's position within the backup file, taken from the Position
                 // column.
                 cmd.Parameters.AddWithValue("@fileNum", fileNum);
-                cmd.Parameters.AddWithValue("@internalDataFileName", (object)internalDataFileName ?? string.Empty);
+                cmd.Parameters.AddWithValue("@internalDataFileName", internalDataFileName ?? string.Empty);
                 cmd.Parameters.AddWithValue("@dataFile", dataFile);
                 cmd.Parameters.AddWithValue("@logFile", logFile);
                 // Re-map the locations of the data and log files and restore the data.
